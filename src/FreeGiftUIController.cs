@@ -57,6 +57,7 @@ public class FreeGiftUIController : MonoBehaviour {
         FreeGiftCanvas.SetActive(false);
         GameManager.isCharacterPageOn = false;
         HUDCanvas.SetActive(true);
+        GameManager.setCoinLabel();
     }
 	// Update is called once per frame
 	void Update () {

@@ -22,6 +22,8 @@ public class GameManager : MonoBehaviour
 
 
     public GameController gameController;
+    // All 21 characters, inactive, in slot order.
+    public GameObject[] Characters;
    
 
 
@@ -72,7 +74,8 @@ void Start()
         Debug.Log("got into Start ");
         SystemSetup();
         resetAll();
-        isAdsRemoved = Unity.Lang.Utils.GetInt("AdsRemoved");
+        Characters[SelectedCharacter].SetActive(true);
+        isAdsRemoved = PlayerPrefs.GetInt("AdsRemoved");
         SetQualitySetting();
 
         IsFreeGiftScreenOn = false;
@@ -83,6 +86,7 @@ void Start()
         UsersWantsToBeReminded = PlayerPrefs.GetInt("ShouldRemind");
 
         StartCoroutine(GameServicesInit());
+        StartCoroutine(AllowPlayAfterSetup());
 
         TotalGamePlayed = PlayerPrefs.GetInt("TotalGamePlayed");
 
@@ -93,6 +97,13 @@ void Start()
         UM_GameServiceManager.Instance.Connect();
 
         
+    }
+
+    IEnumerator AllowPlayAfterSetup()
+    {
+        // The player drops to its play height over 0.5 s in its Start.
+        yield return new WaitForSeconds(0.5f);
+        CanStartPlay = true;
     }
 
     public void SetUserWantsToBeRemindedTo(int ShouldRemind) {

@@ -177,6 +177,7 @@ public class playerController : MonoBehaviour {
 			// velocity is set only after this check.
 			if (UnityEngine.EventSystems.EventSystem.current.IsPointerOverGameObject () || !GameManager.CanStartPlay)
 				return;
+			GameManager.GameStateStartPlay = true;
 
 			// Sets an upward speed of 44 directly instead of adding force, so every jump has the
 			// same height whatever the current fall speed.
