@@ -39,6 +39,7 @@ public static class GameScene
         game.scoreLabel.gameObject.AddComponent<ScoreLabelController>();
         game.bestScoreLabel = Make<Text>("BestScore", hud);
         game.bestScoreLabel.gameObject.AddComponent<BestScoreController>();
+        game.bestScoreLabel.transform.localScale = new Vector3(0, 0, 0);
         game.CoinLabel = Make<Text>("Coins", hud);
         Make<StoreButtonController>("StoreButton", hud);
         buttonController buttons = Make<buttonController>("GameOverButtons", hud);

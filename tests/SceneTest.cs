@@ -20,6 +20,8 @@ public abstract class SceneTest
         // What a fresh process starts with; the host's scene loads keep these objects and statics.
         PlayerPrefs.DeleteAll();
         GameManager.IsNewBest = false;
+        GameManager.IsTimerFinished = false;
+        GameManager.isCharacterPageOn = false;
         EventSystem.current.pointerOverUI = false;
         UM_GameServiceManager.Instance.IsConnected = false;
         UM_InAppPurchaseManager.Instance.Owned.Clear();
@@ -31,6 +33,15 @@ public abstract class SceneTest
     {
         foreach (string line in lines) Assert.DoesNotContain("error", host.Run(line));
     }
+
+    // Picks a character and restarts, as the character page does.
+    protected void Select(int slot)
+    {
+        Run("send GameManager setCharacterSelection " + slot, "send GameManager RestoreCharacterSelectionFromGlobalValue",
+            "send HUD RestartScene", "wait 1.5");
+    }
+
+    protected static Rigidbody Body { get { return Host.Player().GetComponent<Rigidbody>(); } }
 
     protected string Log { get { return log.ToString(); } }
 
