@@ -23,6 +23,8 @@ namespace DG.Tweening
         internal Action onStart, onComplete;
         bool started;
 
+        internal bool Gone { get { return owner != null && owner.destroyed; } }
+
         protected virtual void Begin() { }
         protected abstract void Render(float time);
 
@@ -40,7 +42,7 @@ namespace DG.Tweening
         // Returns true when the tween has ended or its object is gone.
         internal bool Step(float dt)
         {
-            if (owner != null && owner.destroyed) return true;
+            if (Gone) return true;
             elapsed += dt;
             if (elapsed < delay) return false;
             Goto(elapsed - delay);
@@ -125,7 +127,7 @@ namespace DG.Tweening
             {
                 if (!tweens.Contains(tween) || !tween.Step(dt)) continue;
                 tweens.Remove(tween);
-                if (tween.onComplete != null && !(tween.owner != null && tween.owner.destroyed)) tween.onComplete();
+                if (tween.onComplete != null && !tween.Gone) tween.onComplete();
             }
         }
     }
