@@ -11,8 +11,7 @@ public class HUDController : MonoBehaviour
 	{
 		Color endValue = Color.black;
 		endValue.a = 0;
-		TransitionOverlay.GetComponent<SpriteRenderer>().material.DOColor(endValue, 0.2f);
-		TransitionOverlay.SetActive(false);
+		TransitionOverlay.GetComponent<SpriteRenderer>().material.DOColor(endValue, 0.2f).OnComplete(() => TransitionOverlay.SetActive(false));
 		
 	}
 

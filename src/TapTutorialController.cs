@@ -20,7 +20,7 @@ public class TapTutorialController : MonoBehaviour {
 		UntapAnimationSequence.AppendInterval (0.2f);
 		UntapAnimationSequence.Append(UntapObject.GetComponent<Image>().DOFade(0,0));
 		UntapAnimationSequence.AppendInterval (0.2f);
-		UntapAnimationSequence.SetLoops (-1, LoopType.Yoyo);
+		UntapAnimationSequence.SetLoops (-1, LoopType.Restart);
 
 		Sequence TapAnimationSequence = DOTween.Sequence ();
 
@@ -28,7 +28,7 @@ public class TapTutorialController : MonoBehaviour {
 		TapAnimationSequence.AppendInterval (0.2f);
 		TapAnimationSequence.Append(TapObject.GetComponent<Image>().DOFade(1,0));
 		TapAnimationSequence.AppendInterval (0.2f);
-		TapAnimationSequence.SetLoops (-1, LoopType.Yoyo);
+		TapAnimationSequence.SetLoops (-1, LoopType.Restart);
 	}
 
 	public void turnOffTutorial(){

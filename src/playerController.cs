@@ -227,11 +227,11 @@ public class playerController : MonoBehaviour {
 			else if(name=="Panda")
 			{
 				DOTween.Sequence ()
-										.Append (LeftArm.transform.DORotate (new Vector3 (-145, LeftArm.transform.localRotation.y, LeftArm.transform.localRotation.z), 0.5f))
+										.Append (LeftArm.transform.DORotate (new Vector3 (-145, LeftArm.transform.localEulerAngles.y, LeftArm.transform.localEulerAngles.z), 0.5f))
 									;
 
 				DOTween.Sequence ()
-										.Append (RightArm.transform.DORotate (new Vector3 (-145, RightArm.transform.localRotation.y, RightArm.transform.localRotation.z), 0.5f))
+										.Append (RightArm.transform.DORotate (new Vector3 (-145, RightArm.transform.localEulerAngles.y, RightArm.transform.localEulerAngles.z), 0.5f))
 									;
 			}
 			else if(name=="Bear" || name=="Panic Boy")
@@ -579,8 +579,9 @@ public class playerController : MonoBehaviour {
 
 	void SubmitScoreToGameCenter(){
 
-		// Submits the stored best score, not the current run's score. CheckIfBest runs after this
-		// call in every hit branch.
+		// Submits the stored best score, after CheckIfBest has raised it to this run's score where
+		// that is higher, so a new record reaches the leaderboard.
+		GameManager.CheckIfBest ();
 		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore("LeaderboardID", (int)GameManager.BestScore_i);
 
 	}

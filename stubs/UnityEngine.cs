@@ -194,6 +194,7 @@ namespace UnityEngine
         public Vector3 localPosition { get { return position; } set { position = value; } }
         public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 localEulerAngles { get { return eulerAngles; } }
     }
 
     public struct Vector3
