@@ -260,7 +260,7 @@ void Start()
 
     public static void ShakeCamera() {
         // The camera shakes for 0.5 s with strength 0.5, vibrato 10 and zero randomness.
-        Camera.main.transform.DOShakePosition(0.5f, 0.5f, 10, 00, false);
+        Camera.main.transform.DOShakePosition(0.5f, 0.5f, 10, 0, false);
     }
 
     void setScoreLabel()

@@ -19,7 +19,7 @@ public class StoreButtonController : MonoBehaviour
     {
 
         // Exactly reverses moveInAnimation's shift.
-        transform.DOBlendableMoveBy(new Vector3(Screen.width * 0f - Screen.width * 0.25f, 0f, 0f), 0.5f);
+        transform.DOBlendableMoveBy(new Vector3(-Screen.width * 0.25f, 0f, 0f), 0.5f);
     }
 
     // Update is called once per frame

@@ -9,11 +9,9 @@ public class buttonController : MonoBehaviour {
 
     public void moveInAnimation() {
         // Moves up by 28% of screen height. For example, on a 1920 px screen that is 537.6.
-        Vector3 scale = new Vector3(0, Screen.height*0.28f, 0);
-        float delay = 0.5f;
-        // The move is relative and blendable, so each call adds another shift. "delay" is the
-        // tween's duration, and false disables snapping.
-        this.transform.DOBlendableMoveBy(scale, delay, false);
+        // The move is relative and blendable, so each call adds another shift. It takes 0.5 s,
+        // and false disables snapping.
+        this.transform.DOBlendableMoveBy(new Vector3(0, Screen.height*0.28f, 0), 0.5f, false);
     }
 
     // Update is called once per frame

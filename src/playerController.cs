@@ -191,11 +191,9 @@ public class playerController : MonoBehaviour {
 			
 			turn++;
 			
-			float rotation = 0;
-			
 			// Per-tap yaw for the idle turn: starts at 180 and advances by angle each tap. With
 			// angle 90 the taps give 270, 0, 90, 180; with angle 0 it stays at 180.
-			rotation = (180 + (angle * turn)) % 360;
+			float rotation = (180 + (angle * turn)) % 360;
 
 
 			if(name=="Red Bird")
@@ -360,14 +358,12 @@ public class playerController : MonoBehaviour {
 	
 	void SendAnalyticsData(string EventName){
 		
-		string str = EventName;
-		
 		Dictionary<string, object> dictionary = new Dictionary<string, object>();
 		dictionary.Add("Score", GameManager.score_i);
 		dictionary.Add("Coins", GameManager.coin_i);
 		dictionary.Add("BestScore", GameManager.BestScore_i);
 		
-		Analytics.CustomEvent(str, dictionary);
+		Analytics.CustomEvent(EventName, dictionary);
 	}
 
 	void OnCollisionEnter(Collision collision) {
@@ -494,7 +490,7 @@ public class playerController : MonoBehaviour {
 
 				IceCube.GetComponent<Renderer>().material.color = toalpha;
 					
-				Color toBlue = (Color.white);
+				Color toBlue = Color.white;
 				toBlue.a = 0.8f;
 				
 				// The ice cube starts flat and fully transparent, then grows to full height while
@@ -582,7 +578,7 @@ public class playerController : MonoBehaviour {
 		// Submits the stored best score, after CheckIfBest has raised it to this run's score where
 		// that is higher, so a new record reaches the leaderboard.
 		GameManager.CheckIfBest ();
-		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore("LeaderboardID", (int)GameManager.BestScore_i);
+		SA_Singleton<UM_GameServiceManager>.Instance.SubmitScore("LeaderboardID", GameManager.BestScore_i);
 
 	}
 }
