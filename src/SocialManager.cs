@@ -30,10 +30,10 @@ public class SocialManager : MonoBehaviour {
     {
         // Copies the full screen into a new texture on every call. RGB24 drops alpha, and Apply
         // uploads the pixels before sharing.
-        Texture2D sStreched = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, true);
-        sStreched.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
-        sStreched.Apply();
-        UM_ShareUtility.TwitterShare(getMessage(), sStreched);
+        Texture2D screenTexture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, true);
+        screenTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+        screenTexture.Apply();
+        UM_ShareUtility.TwitterShare(getMessage(), screenTexture);
     }
 
     public void shareAction()
@@ -41,11 +41,11 @@ public class SocialManager : MonoBehaviour {
         Debug.Log("got in here");
         // Writes a file separately from the texture that is shared below.
         Application.CaptureScreenshot("Screenshot.png");
-        Texture2D sStreched = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, true);
-        sStreched.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
-        sStreched.Apply();
+        Texture2D screenTexture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, true);
+        screenTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+        screenTexture.Apply();
 
-        UM_ShareUtility.ShareMedia(string.Empty, getMessage(), sStreched);
+        UM_ShareUtility.ShareMedia(string.Empty, getMessage(), screenTexture);
         SA_Singleton<UM_Camera>.Instance.SaveScreenshotToGallery();
     }
 

@@ -490,8 +490,8 @@ public class playerController : MonoBehaviour {
 
 				IceCube.GetComponent<Renderer>().material.color = toalpha;
 					
-				Color toBlue = Color.white;
-				toBlue.a = 0.8f;
+				Color toWhite = Color.white;
+				toWhite.a = 0.8f;
 				
 				// The ice cube starts flat and fully transparent, then grows to full height while
 				// fading to 0.8 alpha, both over 0.25 seconds.
@@ -499,7 +499,7 @@ public class playerController : MonoBehaviour {
 				
 				DOTween.Sequence()
 												.OnComplete(TurnOfKinematic)
-												.Append(IceCube.GetComponent<Renderer>().material.DOColor(toBlue, 0.25f))
+												.Append(IceCube.GetComponent<Renderer>().material.DOColor(toWhite, 0.25f))
 												.Insert (0, IceCube.transform.DOScaleY(1f, 0.25f))
 											;
 				
